@@ -4,8 +4,151 @@ namespace statFind {
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
+    using System.Globalization;
+    using System.IO;
     using System.Linq;
     using System.Windows.Forms;
+
+    /// <summary>
+    /// The main window: loads a data file and draws one bar per parameter, taller where A and H
+    /// differ more.
+    /// </summary>
+    public partial class Form1 : Form {
+        public List<dataColumn> data = new List<dataColumn>();
+        public List<bool> useForTests = new List<bool>();
+
+        /// <summary>
+        /// One parameter. numbersFiltered, numbersA and numbersH hold only samples with no missing
+        /// value in any column, so index i is the same sample in every column.
+        /// </summary>
+        public class dataColumn {
+            public string name;
+            public List<float> numbers = new List<float>();
+            public List<float> numbersA = new List<float>();
+            public List<float> numbersH = new List<float>();
+            public List<float> numbersFiltered = new List<float>();
+            public stats statsA;
+            public stats statsH;
+            public float limitBottomAbnormal;
+            public float limitTopAbnormal;
+            public float limitBottomHealthy;
+            public float limitTopHealthy;
+        }
+
+        public Form1() {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Reads a ';' separated file: a header, then one sample a line, its group (A, H or other)
+        /// first. An empty or non-numeric field is NaN.
+        /// </summary>
+        public void loadFile(string path) {
+            string[] lines = File.ReadAllLines(path);
+            data = lines[0].Split(';').Skip(1).Select(h => new dataColumn { name = h }).ToList();
+            for (int l = 1; l < lines.Length; l++) {
+                string[] fields = lines[l].Split(';');
+                float[] values = new float[data.Count];
+                for (int c = 0; c < data.Count; c++) {
+                    if (c + 1 >= fields.Length || !float.TryParse(fields[c + 1].Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out values[c])) {
+                        values[c] = float.NaN;
+                    }
+                    data[c].numbers.Add(values[c]);
+                }
+                if (values.Any(float.IsNaN)) {
+                    continue;
+                }
+                for (int c = 0; c < data.Count; c++) {
+                    data[c].numbersFiltered.Add(values[c]);
+                    if (fields[0] == "A") {
+                        data[c].numbersA.Add(values[c]);
+                    }
+                    if (fields[0] == "H") {
+                        data[c].numbersH.Add(values[c]);
+                    }
+                }
+            }
+            foreach (dataColumn dc in data) {
+                dc.statsA = new stats(dc.numbersA);
+                dc.statsH = new stats(dc.numbersH);
+                dc.limitBottomAbnormal = dc.statsA.min;
+                dc.limitTopAbnormal = dc.statsA.max;
+                dc.limitBottomHealthy = dc.statsH.min;
+                dc.limitTopHealthy = dc.statsH.max;
+            }
+            useForTests = new bool[data.Count].ToList();
+            Text = "statFind - " + Path.GetFileName(path);
+            pbh.Refresh();
+        }
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e) {
+            OpenFileDialog ofd = new OpenFileDialog();
+            if (ofd.ShowDialog() == DialogResult.OK) {
+                loadFile(ofd.FileName);
+            }
+        }
+
+        private void affectedToolStripMenuItem_Click(object sender, EventArgs e) {
+            new Affected().Show();
+        }
+
+        /// <summary>
+        /// For each pair of parameters selected for tests, the share of A samples that lie outside
+        /// the healthy range of either one. Other cells stay 0.
+        /// </summary>
+        private void bruteForceToolStripMenuItem_Click(object sender, EventArgs e) {
+            float[,] resultsMatrix = new float[data.Count, data.Count];
+            for (int i = 0; i < data.Count; i++) {
+                for (int j = 0; j < data.Count; j++) {
+                    if (!useForTests[i] || !useForTests[j]) {
+                        continue;
+                    }
+                    int count = 0;
+                    for (int k = 0; k < data[i].numbersA.Count; k++) {
+                        float vi = data[i].numbersA[k];
+                        float vj = data[j].numbersA[k];
+                        if (vi < data[i].limitBottomHealthy || vi > data[i].limitTopHealthy || vj < data[j].limitBottomHealthy || vj > data[j].limitTopHealthy) {
+                            count++;
+                        }
+                    }
+                    resultsMatrix[i, j] = (float)count / data[i].numbersA.Count;
+                }
+            }
+            resultsForm rf = new resultsForm();
+            rf.resultsMatrix = resultsMatrix;
+            rf.Show();
+        }
+
+        /// <summary>
+        /// Bar heights are -log10 of the Welch p-value, scaled so the tallest reaches the top; a p
+        /// of 0 is drawn full height and a NaN p draws no bar.
+        /// </summary>
+        private void pbh_Paint(object sender, PaintEventArgs e) {
+            if (data.Count == 0) {
+                return;
+            }
+            float[] heights = data.Select(dc => -(float)Math.Log10(stats.ttest_non_param(dc.numbersA.ToArray(), dc.numbersH.ToArray()))).ToArray();
+            float maxH = heights.Where(h => !float.IsInfinity(h) && !float.IsNaN(h)).DefaultIfEmpty(0).Max();
+            float step = (float)pbh.Width / data.Count;
+            StringFormat vertical = new StringFormat(StringFormatFlags.DirectionVertical);
+            for (int k = 0; k < data.Count; k++) {
+                float h = float.IsInfinity(heights[k]) ? pbh.Height : heights[k] / maxH * pbh.Height;
+                if (!float.IsNaN(h)) {
+                    e.Graphics.FillRectangle(useForTests[k] ? Brushes.Blue : Brushes.LightGray, k * step, pbh.Height - h, step, h);
+                }
+                e.Graphics.DrawString(data[k].name, SystemFonts.DefaultFont, Brushes.Black, k * step, 4, vertical);
+            }
+        }
+
+        private void pbh_MouseClick(object sender, MouseEventArgs e) {
+            if (e.Button != MouseButtons.Left || data.Count == 0) {
+                return;
+            }
+            detailHistogramForm dhf = new detailHistogramForm();
+            dhf.setDC(data[e.X * data.Count / pbh.Width]);
+            dhf.Show();
+        }
+    }
 
     /// <summary>
     /// Paints resultsMatrix as a grid of square cells, coloured between its smallest non-zero value
