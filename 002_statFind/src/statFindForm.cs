@@ -130,13 +130,16 @@ namespace statFind {
             float[] heights = data.Select(dc => -(float)Math.Log10(stats.ttest_non_param(dc.numbersA.ToArray(), dc.numbersH.ToArray()))).ToArray();
             float maxH = heights.Where(h => !float.IsInfinity(h) && !float.IsNaN(h)).DefaultIfEmpty(0).Max();
             float step = (float)pbh.Width / data.Count;
-            StringFormat vertical = new StringFormat(StringFormatFlags.DirectionVertical);
             for (int k = 0; k < data.Count; k++) {
                 float h = float.IsInfinity(heights[k]) ? pbh.Height : heights[k] / maxH * pbh.Height;
                 if (!float.IsNaN(h)) {
                     e.Graphics.FillRectangle(useForTests[k] ? Brushes.Blue : Brushes.LightGray, k * step, pbh.Height - h, step, h);
                 }
-                e.Graphics.DrawString(data[k].name, SystemFonts.DefaultFont, Brushes.Black, k * step, 4, vertical);
+                // The name reads upwards from the bottom of the bar.
+                e.Graphics.TranslateTransform(k * step, pbh.Height - 4);
+                e.Graphics.RotateTransform(-90);
+                e.Graphics.DrawString(data[k].name, SystemFonts.DefaultFont, Brushes.Black, 0, 0);
+                e.Graphics.ResetTransform();
             }
         }
 
