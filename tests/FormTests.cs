@@ -45,6 +45,13 @@ namespace statFind.Tests
             typeof(Control).GetMethod(evt, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
+        static Bitmap snapshot(Control c)
+        {
+            Bitmap bmp = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+            return bmp;
+        }
+
         detailHistogramForm openDetail(int k)
         {
             int before = Application.OpenForms.Count;
@@ -105,8 +112,7 @@ namespace statFind.Tests
         {
             mv.loadFile(example);
             mv.useForTests[1] = true;
-            Bitmap bmp = new Bitmap(mv.pbh.Width, mv.pbh.Height);
-            mv.pbh.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+            Bitmap bmp = snapshot(mv.pbh);
             Func<int, int, Color> at = (k, y) => bmp.GetPixel((int)((k + 0.5f) * bmp.Width / 12), y);
             // CRP's p is 0: the full height, blue as selected. Na's p is near 1: no bar half way up.
             Assert.Equal(Color.Blue.ToArgb(), at(1, 2).ToArgb());
@@ -141,8 +147,14 @@ namespace statFind.Tests
                 Assert.Equal(preset.Item2, dhf.thresholdLine);
                 Assert.Equal(preset.Item3, dhf.getLower);
             }
-            click(dhf, "sbmi");
             PictureBox pbx = field<PictureBox>(dhf, "pbx");
+            // The counts written left of the groups read the same in box-plot and scatter mode.
+            Bitmap box = snapshot(pbx);
+            click(dhf, "sbmi");
+            Bitmap scatter = snapshot(pbx);
+            for (int x = 0; x < pbx.Width / 4; x++)
+                for (int y = 0; y < pbx.Height; y++)
+                    Assert.Equal(scatter.GetPixel(x, y), box.GetPixel(x, y));
             mouse(pbx, "OnMouseMove", 10, pbx.Height / 2);
             Assert.Equal((dhf.dataMin + dhf.dataMax) / 2, dhf.thresholdLine, 1);
         }
@@ -158,6 +170,8 @@ namespace statFind.Tests
             click(affected, "refreshToolStripMenuItem");
             Assert.Equal("Count affected = 11 from 30 (37 %)", affected.Text);
             Assert.Equal("Glucose>6.3 || Albumin<35.7", field<TextBox>(affected, "tb").Text);
+            Bitmap strip = snapshot(field<PictureBox>(affected, "pbx"));
+            Assert.Equal(11, Enumerable.Range(0, 30).Count(x => strip.GetPixel(x, 0).ToArgb() == Color.Blue.ToArgb()));
             click(affected, "selectParametersFromWindowsToolStripMenuItem");
             Assert.Equal(new[] { 0, 11 }, Enumerable.Range(0, 12).Where(k => mv.useForTests[k]));
             click(affected, "closeAllWindowsToolStripMenuItem");

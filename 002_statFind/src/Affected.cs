@@ -85,9 +85,8 @@ namespace statFind
                 int x = i - row * pbx.Width;
 
                 Pen pn = Pens.LightGray;
-                // A record is drawn blue only when at least two windows flag it. A single hit
-                // stays gray.
-                if (affected[i] >= 2) pn = Pens.Blue;
+                // A record is drawn blue when any window flags it, as it is counted above.
+                if (affected[i] > 0) pn = Pens.Blue;
 
                 e.Graphics.DrawLine(pn, x, y, x, y + lineThickening - 1);
             }

@@ -118,6 +118,12 @@ namespace statFind
                 Pen pn2 = new Pen(Color.Blue, 2);
                 drawBoxPlotAt(dc.statsA, xA + rndHigh / 2, pn1, e.Graphics);
                 drawBoxPlotAt(dc.statsH, xH + rndHigh / 2, pn2, e.Graphics);
+                pn1.Dispose();
+                pn2.Dispose();
+                countAHigher = dc.numbersA.Count(v => v > thresholdLine);
+                countALower = dc.numbersA.Count(v => v < thresholdLine);
+                countHHigher = dc.numbersH.Count(v => v > thresholdLine);
+                countHLower = dc.numbersH.Count(v => v < thresholdLine);
             }
 
             e.Graphics.DrawLine(Pens.Black, 0, linePosition, pbx.Width, linePosition);
