@@ -36,6 +36,7 @@ namespace statFind.Tests
             stats s = new stats(Enumerable.Range(1, 10).Reverse().Select(i => (float)i).ToList());
             Assert.Equal(3f, s.getPercentile(25));
             Assert.Equal(10f, s.getPercentile(90));
+            Assert.Equal(10f, s.getPercentile(100));
         }
 
         [Fact]

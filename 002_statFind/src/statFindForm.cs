@@ -181,8 +181,8 @@ namespace statFind {
             // Cell size is based on the width only, so cells stay square and rows past the bottom
             // edge are clipped.
             float step = (float)pbx.Width / channels;
-            // Starting at 2 means the floor is never above 2, and zero cells never set it.
-            float min = 2.0f;
+            // Zero cells never set the floor.
+            float min = float.MaxValue;
             // Starting at 0 means negative values never become the maximum.
             float maxV = 0.0f;
             for (int xx = 0; xx < channels; xx++) {
@@ -233,6 +233,7 @@ namespace statFind {
                     // iBlueval is passed as the red component.
                     Brush boxBrush = new SolidBrush(Color.FromArgb(255, iBlueval, iVal, 0));
                     e.Graphics.FillRectangle(boxBrush, xPos, yPos, step, step);
+                    boxBrush.Dispose();
                 }
             }
         }
@@ -425,8 +426,8 @@ namespace statFind {
         }
 
         /// <summary>
-        /// Index is floor(n*perc/100). For example, n = 10 and perc 25 gives index 2. Returns 0
-        /// when n was 2 or less, since ordered is then null.
+        /// Index is floor(n*perc/100), at most n - 1. For example, n = 10 and perc 25 gives index
+        /// 2. Returns 0 when n was 2 or less, since ordered is then null.
         /// </summary>
         public float getPercentile(float perc) {
             if (ordered == null) {
@@ -434,7 +435,7 @@ namespace statFind {
             }
             int n = ordered.Length;
             int t = (int)((float)n * (float)perc/100.0f);
-            return ordered[t];
+            return ordered[Math.Min(t, n - 1)];
         }
 
         public stats(List<float> data) {
