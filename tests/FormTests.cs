@@ -13,7 +13,7 @@ namespace statFind.Tests
 {
     public class FormTests : IDisposable
     {
-        static readonly string example = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_statFind/data/example.csv");
+        static readonly string example = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../statFind/data/example.csv");
 
         Form1 mv = new Form1();
 
