@@ -59,7 +59,7 @@ namespace statFind
             }
 
             // With no filtered values the length is 0, and the float division gives NaN.
-            float percAffected = (float)countAffected / (float)affected.Length;
+            float percAffected = (float)countAffected / affected.Length;
             percAffected *= 100f;
             this.Text = "Count affected = " + countAffected + " from " + affected.Length + " (" + percAffected.ToString("0") + " %)";
             pbx.Refresh();

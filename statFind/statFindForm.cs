@@ -208,21 +208,20 @@ namespace statFind {
                     if (rVal < 0) {
                         rVal = 0;
                     }
-                    val = rVal;
                     // rVal 0..2 gives iVal 0..254.
                     int iVal = (int)(rVal * 127);
-                    int iBlueval = 0;
-                    // Only the lower half gets the first component, fading from 128 at min to near
+                    int iRedVal = 0;
+                    // Only the lower half gets a red component, fading from 128 at min to near
                     // 0 at the midpoint. Examples: min gives (128,0,0), the midpoint gives
                     // (0,127,0), maxV gives (0,254,0).
-                    if (val < 1) {
-                        iBlueval = 128 - iVal;
+                    if (rVal < 1) {
+                        iRedVal = 128 - iVal;
                     }
-                    if (iBlueval < 0) {
-                        iBlueval = 0;
+                    if (iRedVal < 0) {
+                        iRedVal = 0;
                     }
-                    if (iBlueval > 255) {
-                        iBlueval = 255;
+                    if (iRedVal > 255) {
+                        iRedVal = 255;
                     }
                     if (iVal > 255) {
                         iVal = 255;
@@ -230,8 +229,7 @@ namespace statFind {
                     if (iVal < 0) {
                         iVal = 0;
                     }
-                    // iBlueval is passed as the red component.
-                    Brush boxBrush = new SolidBrush(Color.FromArgb(255, iBlueval, iVal, 0));
+                    Brush boxBrush = new SolidBrush(Color.FromArgb(255, iRedVal, iVal, 0));
                     e.Graphics.FillRectangle(boxBrush, xPos, yPos, step, step);
                     boxBrush.Dispose();
                 }
@@ -361,17 +359,16 @@ namespace statFind {
         /// </summary>
         public static double Student(double t, double df)
         {
-            double a = df;
             // Squaring drops the sign, which is why the result is two-sided.
             t *= t;
-            double y, b, z;
-            double x = t / a;
+            double y, b;
+            double x = t / df;
             b = x + 1;
             // For tiny x, log(1+x) is about x, so x is kept unchanged.
             if (x > 1E-6) {
                 x = Math.Log(b);
             }
-            y = a - 0.5;
+            y = df - 0.5;
             b = 48.0 * y * y;
             x = y * x;
             x = (((((-0.4 * x - 3.3) * x - 24.0) * x - 85.5) /
@@ -385,7 +382,6 @@ namespace statFind {
         /// </summary>
         public static float ttest_non_param(float[] x, float[] y)
         {
-            float t, pval;
             double xbar = 0, ybar = 0;
             for (int i = 0; i < x.Length; i++) {
                 xbar += x[i];
@@ -412,9 +408,7 @@ namespace statFind {
             double df_den = ((sx / nx) * (sx / nx) / (nx - 1) + (sy / ny) * (sy / ny) / (ny - 1));
             double df = df_num / df_den;
 
-            pval = (float)Student(z, df);
-            
-            return pval;
+            return (float)Student(z, df);
         }
 
         public override string ToString() {
@@ -434,7 +428,7 @@ namespace statFind {
                 return 0;
             }
             int n = ordered.Length;
-            int t = (int)((float)n * (float)perc/100.0f);
+            int t = (int)(n * perc / 100.0f);
             return ordered[Math.Min(t, n - 1)];
         }
 
@@ -472,9 +466,9 @@ namespace statFind {
                     }
                 }
                 // Population deviation, dividing by n rather than n-1.
-                dev = (float)Math.Sqrt(dev / (float)n);
+                dev = (float)Math.Sqrt(dev / n);
 
-                float t = devali / (float)n;
+                float t = devali / n;
                 // Non-excess kurtosis (about 3 for normal data). If all values are equal, dev is 0
                 // and this is NaN.
                 kurtosis = t / (dev * dev * dev * dev);
@@ -488,26 +482,26 @@ namespace statFind {
                 if (nn % 2 == 0) {
                     int halfn = nn / 2;
                     med = (ordered[halfn - 1] + ordered[halfn]) / 2.0f;
-                    perc25 = ordered[(int)((float)nn * 0.25f)];
-                    perc75 = ordered[(int)((float)nn * 0.75f)];
-                    perc90 = ordered[(int)((float)nn * 0.9f)];
-                    perc95 = ordered[(int)((float)nn * 0.95f)];
-                    perc98 = ordered[(int)((float)nn * 0.98f)];
-                    perc99 = ordered[(int)((float)nn * 0.99f)];
-                    perc99_9 = ordered[(int)((float)nn * 0.999f)];
-                    perc99_99 = ordered[(int)((float)nn * 0.9999f)];
-                    perc99_999 = ordered[(int)((float)nn * 0.99999f)];
+                    perc25 = ordered[(int)(nn * 0.25f)];
+                    perc75 = ordered[(int)(nn * 0.75f)];
+                    perc90 = ordered[(int)(nn * 0.9f)];
+                    perc95 = ordered[(int)(nn * 0.95f)];
+                    perc98 = ordered[(int)(nn * 0.98f)];
+                    perc99 = ordered[(int)(nn * 0.99f)];
+                    perc99_9 = ordered[(int)(nn * 0.999f)];
+                    perc99_99 = ordered[(int)(nn * 0.9999f)];
+                    perc99_999 = ordered[(int)(nn * 0.99999f)];
                 } else {
                     med = ordered[nn / 2];
                     perc25 = ordered[nn / 4];
-                    perc75 = ordered[(int)((float)nn * 0.75f)];
-                    perc90 = ordered[(int)((float)nn * 0.9f)];
-                    perc95 = ordered[(int)((float)nn * 0.95f)];
-                    perc98 = ordered[(int)((float)nn * 0.98f)];
-                    perc99 = ordered[(int)((float)nn * 0.99f)];
-                    perc99_9 = ordered[(int)((float)nn * 0.999f)];
-                    perc99_99 = ordered[(int)((float)nn * 0.9999f)];
-                    perc99_999 = ordered[(int)((float)nn * 0.99999f)];
+                    perc75 = ordered[(int)(nn * 0.75f)];
+                    perc90 = ordered[(int)(nn * 0.9f)];
+                    perc95 = ordered[(int)(nn * 0.95f)];
+                    perc98 = ordered[(int)(nn * 0.98f)];
+                    perc99 = ordered[(int)(nn * 0.99f)];
+                    perc99_9 = ordered[(int)(nn * 0.999f)];
+                    perc99_99 = ordered[(int)(nn * 0.9999f)];
+                    perc99_999 = ordered[(int)(nn * 0.99999f)];
                 }
             }
         }
