@@ -86,10 +86,6 @@ namespace statFind
             // Scatter points spread up to 20 px right of each group's column. Box plots sit at
             // half that so they center on the scatter.
             float rndHigh = 20f;
-            int countALower = 0;
-            int countAHigher = 0;
-            int countHLower = 0;
-            int countHHigher = 0;
 
 
             //scatter
@@ -98,15 +94,10 @@ namespace statFind
                 for (int i = 0; i < dc.numbersA.Count; i++)
                 {
                     drawValueAt(dc.numbersA[i], xA + randoms[i] * rndHigh, Pens.Red, e.Graphics);
-                    // Values equal to the threshold are counted on neither side.
-                    if (dc.numbersA[i] > thresholdLine) countAHigher++;
-                    if (dc.numbersA[i] < thresholdLine) countALower++;
                 }
                 for (int i = 0; i < dc.numbersH.Count; i++)
                 {
                     drawValueAt(dc.numbersH[i], xH + randoms[i] * rndHigh, Pens.Blue, e.Graphics);
-                    if (dc.numbersH[i] > thresholdLine) countHHigher++;
-                    if (dc.numbersH[i] < thresholdLine) countHLower++;
                 }
             }
 
@@ -120,11 +111,13 @@ namespace statFind
                 drawBoxPlotAt(dc.statsH, xH + rndHigh / 2, pn2, e.Graphics);
                 pn1.Dispose();
                 pn2.Dispose();
-                countAHigher = dc.numbersA.Count(v => v > thresholdLine);
-                countALower = dc.numbersA.Count(v => v < thresholdLine);
-                countHHigher = dc.numbersH.Count(v => v > thresholdLine);
-                countHLower = dc.numbersH.Count(v => v < thresholdLine);
             }
+
+            // Values equal to the threshold are counted on neither side.
+            int countAHigher = dc.numbersA.Count(v => v > thresholdLine);
+            int countALower = dc.numbersA.Count(v => v < thresholdLine);
+            int countHHigher = dc.numbersH.Count(v => v > thresholdLine);
+            int countHLower = dc.numbersH.Count(v => v < thresholdLine);
 
             e.Graphics.DrawLine(Pens.Black, 0, linePosition, pbx.Width, linePosition);
 
